@@ -1,0 +1,13 @@
+using UnityEngine;
+
+[ExecuteInEditMode]
+[AddComponentMenu("Image Effects/Sepia Tone")]
+public class SepiaToneEffect : ImageEffectBase
+{
+	// Called by camera to apply image effect
+	void OnRenderImage (RenderTexture source, RenderTexture destination)
+	{
+		// The whole effect is one blit through the base class material.
+		Graphics.Blit (source, destination, material);
+	}	
+}
