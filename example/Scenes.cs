@@ -143,7 +143,7 @@ public static class Scenes
 		drive.isCar = true;
 		drive.nodeName = "Road";
 		drive.rotSpeed = 5;
-		Path("Road", null, new Vector3(0, 0, 8), new Vector3(10, 0, 8), new Vector3(10, 0, -8), new Vector3(0, 0, -8));
+		Path("Road", null, new Vector3(0, 0, 8), new Vector3(10, 0, 8), new Vector3(10, 0, -10), new Vector3(0, 0, -10));
 
 		var intro = Obj("IntroCamera");
 		intro.transform.position = new Vector3(0, 10, -15);

@@ -121,9 +121,11 @@ namespace UnityEngine
 			foreach (var gone in destroyed) gone.transform.parent = null;
 			destroyed.Clear();
 			if (pending != null) Load(pending);
+			else StartPhase();
 		}
 
-		// OnEnable, then Start, for live behaviours that have not had them.
+		// OnEnable, then Start, for live behaviours that have not had them: at the start of a frame, and at its end for
+		// those that became live during it.
 		static void StartPhase()
 		{
 			foreach (var b in Behaviours()) if (!b.enabledCalled && IsLive(b)) { b.enabledCalled = true; Send(b, "OnEnable"); }
