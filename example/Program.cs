@@ -55,7 +55,7 @@ public static class Program
 		string arg = words.Length > 2 ? line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries)[2] : null;
 		foreach (object o in target.GetComponents<Component>().Prepend((object)target))
 		{
-			var method = o.GetType().GetMethods().FirstOrDefault(m => m.Name == words[1] && m.GetParameters().Length == (arg == null ? 0 : 1));
+			var method = o.GetType().GetMethods().FirstOrDefault(m => m.Name == words[1] && !m.IsGenericMethodDefinition && m.GetParameters().Length == (arg == null ? 0 : 1));
 			if (method == null) continue;
 			object[] args = arg == null ? null : new[] { Convert.ChangeType(arg, method.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) };
 			return () =>
@@ -84,6 +84,7 @@ public static class Program
 			}
 			if (o.GetComponent<carMovementScript>() != null || o.GetComponent<bulletScript>() != null || o.GetComponent<newAccScript>() != null)
 				shown += " at " + o.transform.position;
+			if (o.GetComponent<newAccScript>() is newAccScript buggy) shown += " accelerometer " + buggy.accelerometer;
 			foreach (string clip in new[] { "death", "4LegsDeath" })
 				if (o.animation != null && o.animation.IsPlaying(clip)) shown += " plays " + clip;
 			Console.WriteLine(shown);

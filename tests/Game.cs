@@ -32,11 +32,21 @@ static class Game
 	public static string Text(string name) => Get<Text>(name).text;
 	public static GameObject[] Clones(string name) => Engine.Objects.Where(o => o.name == name + "(Clone)").ToArray();
 
-	// Level 1 (one bear) through Level Selection, past the intro, started.
-	public static void Hunt(int level = 1)
+	// A level (1: one bear) through Level Selection, past the intro, started; if named, only that species spawns.
+	public static void Hunt(int level = 1, string only = null)
 	{
 		Open("Level Selection");
-		Do($"Levels levelNum {level}", "wait 3", "Manager buttPlug Start");
+		Do($"Levels levelNum {level}");
+		if (only != null) OnlySpawn(only);
+		Do("wait 3", "Manager buttPlug Start");
+	}
+
+	// Fires once an animal with that tag is in the main camera's line of sight; the animal.
+	public static GameObject Shoot(string tag)
+	{
+		var animal = WaitInSight(tag);
+		Do("Manager buttPlug Fire");
+		return animal;
 	}
 
 	// Frames until the main camera's line of sight meets an object with that tag.
