@@ -3,7 +3,6 @@ using System;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -49,7 +48,7 @@ public static class Program
 			case "touch": { var phase = Enum.Parse<TouchPhase>(words[1]); float x = Number(words[2]), y = Number(words[3]); return () => Engine.Touch(phase, x, y); }
 			case "tilt": { var reading = new Vector3(Number(words[1]), Number(words[2]), Number(words[3])); return () => Engine.Tilt(reading); }
 		}
-		// A button press, then the rest of its frame: OBJECT METHOD [ARG], the method of the object or of the first of its
+		// A button press, then the end of its frame: OBJECT METHOD [ARG], the method of the object or of the first of its
 		// components that has it.
 		var target = Find(words[0]) ?? throw new ArgumentException("no object named " + words[0]);
 		string arg = words.Length > 2 ? line.Trim().Split(' ', 3, StringSplitOptions.RemoveEmptyEntries)[2] : null;
@@ -61,8 +60,8 @@ public static class Program
 			return () =>
 			{
 				try { method.Invoke(o, args); }
-				catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
-				Engine.Frame();
+				catch (TargetInvocationException e) { Engine.LogException(e.InnerException); }
+				Engine.EndFrame();
 			};
 		}
 		throw new ArgumentException($"{words[0]} has no method {words[1]} taking {(arg == null ? "nothing" : "one value")}");

@@ -108,6 +108,7 @@ public class ShootTests
 		Assert.Equal(50, vortex.GetFloat("_Angle"));
 		Assert.Equal(new Vector4(0.5f, 0.5f, 0.4f, 0.4f), vortex.GetVector("_CenterRadius"));
 		Game.Shoot("Bear");
+		Game.Do("wait 0.02");
 		var twirl = Engine.Drawn(Engine.Objects.Single(o => o.name == "BulletCamera" && o.activeInHierarchy).GetComponent<Camera>());
 		Assert.Equal(new Vector4(0.5f, 0.5f, 0.3f, 0.3f), twirl.GetVector("_CenterRadius"));
 	}

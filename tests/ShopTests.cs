@@ -16,7 +16,7 @@ public class ShopTests
 		Assert.False(Game.Get("Error").activeSelf);
 		Assert.Equal(500, PlayerPrefs.GetInt("Money"));
 		Assert.Equal("halo sniper", PlayerPrefs.GetString("Gun"));
-		Assert.Equal("899", Game.Text("Money"));
+		Assert.Equal("900", Game.Text("Money"));
 		Game.Do("wait 10");
 		Assert.Equal("500", Game.Text("Money"));
 

@@ -88,7 +88,7 @@ namespace UnityEngine
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 		string playing;
 		public AnimationState this[string name] => states.TryGetValue(name, out var state) ? state : states[name] = new AnimationState();
-		public bool Play(string animation) { playing = animation; return true; }
+		public void Play(string animation) => playing = animation;
 		public bool IsPlaying(string name) => playing == name;
 	}
 

@@ -4,13 +4,12 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
-using System.Runtime.ExceptionServices;
 
 namespace UnityEngine
 {
 	public static class Engine
 	{
-		public const float FrameTime = 0.02f;
+		internal const float FrameTime = 0.02f;
 		internal static readonly List<GameObject> objects = new List<GameObject>();
 		internal static readonly List<Routine> routines = new List<Routine>();
 		internal static readonly List<GameObject> destroyed = new List<GameObject>();
@@ -113,6 +112,13 @@ namespace UnityEngine
 				foreach (var b in camera.gameObject.components.OfType<MonoBehaviour>().Where(b => b.enabled))
 					Send(b, "OnRenderImage", new RenderTexture(), camera.target);
 			}
+			EndFrame();
+		}
+
+		// The end of a frame, also after a button press: destroyed objects go, a pending LoadLevel loads, and behaviours
+		// that became live get OnEnable and Start.
+		public static void EndFrame()
+		{
 			foreach (var gone in destroyed.SelectMany(g => g.Hierarchy()).ToArray())
 			{
 				objects.Remove(gone);
@@ -150,13 +156,16 @@ namespace UnityEngine
 			foreach (var b in Behaviours()) if (b.started && IsLive(b)) Send(b, message);
 		}
 
+		// As in Unity, a script's exception is logged and the loop goes on.
+		public static void LogException(Exception e) => Console.WriteLine($"{e.GetType().Name}: {e.Message}");
+
 		internal static void Send(MonoBehaviour behaviour, string message, params object[] args)
 		{
 			var key = (behaviour.GetType(), message);
 			if (!methods.TryGetValue(key, out var method))
 				methods[key] = method = key.Item1.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
 			try { method?.Invoke(behaviour, args); }
-			catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+			catch (TargetInvocationException e) { LogException(e.InnerException); }
 		}
 
 		// Bodies move by their velocity, then OnTriggerEnter goes to both sides of each trigger and non-trigger box that begin to overlap.
