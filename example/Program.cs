@@ -29,7 +29,7 @@ public static class Program
 		if (words.Length == 0) return;
 		Action act;
 		try { act = Read(words, line); }
-		catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException || e is InvalidCastException)
+		catch (Exception e) when (e is FormatException || e is ArgumentException || e is IndexOutOfRangeException || e is InvalidCastException || e is OverflowException)
 		{
 			act = () => Console.WriteLine($"cannot read '{line}': {e.Message}");
 		}
