@@ -134,8 +134,8 @@ namespace UnityEngine
 		// those that became live during it.
 		static void StartPhase()
 		{
-			foreach (var b in Behaviours()) if (!b.enabledCalled && IsLive(b)) { b.enabledCalled = true; Send(b, "OnEnable"); }
-			foreach (var b in Behaviours()) if (!b.started && IsLive(b)) { b.started = true; Send(b, "Start"); }
+			foreach (var b in Live<MonoBehaviour>()) if (!b.enabledCalled && IsLive(b)) { b.enabledCalled = true; Send(b, "OnEnable"); }
+			foreach (var b in Live<MonoBehaviour>()) if (!b.started && IsLive(b)) { b.started = true; Send(b, "Start"); }
 		}
 
 		internal static void Resume(Routine routine)
@@ -147,13 +147,11 @@ namespace UnityEngine
 
 		static bool IsLive(MonoBehaviour b) => b.enabled && b.gameObject.activeInHierarchy && objects.Contains(b.gameObject);
 
-		static MonoBehaviour[] Behaviours() => Live<MonoBehaviour>().ToArray();
-
-		internal static IEnumerable<T> Live<T>() => objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToArray();
+		internal static T[] Live<T>() => objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>()).ToArray();
 
 		static void Call(string message)
 		{
-			foreach (var b in Behaviours()) if (b.started && IsLive(b)) Send(b, message);
+			foreach (var b in Live<MonoBehaviour>()) if (b.started && IsLive(b)) Send(b, message);
 		}
 
 		// As in Unity, a script's exception is logged and the loop goes on.
@@ -172,7 +170,7 @@ namespace UnityEngine
 		static void StepPhysics()
 		{
 			foreach (var body in Live<Rigidbody>().Where(r => !r.isKinematic)) body.transform.position += body.velocity * FrameTime;
-			var boxes = Live<BoxCollider>().ToArray();
+			var boxes = Live<BoxCollider>();
 			var overlapping = new HashSet<(BoxCollider, BoxCollider)>();
 			foreach (var a in boxes.Where(b => b.isTrigger))
 				foreach (var b in boxes.Where(b => !b.isTrigger && b.gameObject != a.gameObject))
