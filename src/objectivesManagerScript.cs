@@ -141,7 +141,7 @@ public class objectivesManagerScript : MonoBehaviour {
 		}
 	else 
 		{
-			txt.text=string.Empty;
+			txt.text="Objective Completed";
 		}
 		// While start is false, inTime is run again on every tick. This pushes the deadline
 		// forward and rewrites all three texts.

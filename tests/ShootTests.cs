@@ -48,6 +48,7 @@ public class ShootTests
 		Assert.Single(Game.Clones("Bullet"));
 		Game.Do("wait 3");
 		Assert.Equal("100", Game.Text("Score"));
+		Assert.Equal("Objective Completed", Game.Text("Timer"));
 	}
 
 	[Theory]
