@@ -49,7 +49,7 @@ private bool critical;
 public void fire(){
 fireSound.Play();
 RaycastHit hit;
-	// Rays reach only 1000 units; misses still play the sound and refresh the counters.
+	// Rays reach only 1000 units; a ray that hits nothing still plays the sound but leaves the counters as they are.
 	if (Physics.Raycast (transform.position,transform.forward, out hit, 1000)){
 		if(hit.transform.tag=="Goat"){
 			mainMan.GetComponent<scoreManagerScript>().whatAHitSon(criticalHitScore);

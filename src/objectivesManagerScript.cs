@@ -135,7 +135,7 @@ public class objectivesManagerScript : MonoBehaviour {
 				{this.GetComponent<inGameMenuScript>().failure();
 				}
 
-		// "#" drops the fraction and prints an empty string for zero. For example, 4.6 seconds
+		// "#" rounds to whole seconds and prints an empty string for zero. For example, 4.6 seconds
 		// remaining shows as "5".
 		txt.text=(timex-Time.time).ToString("#");
 		}
