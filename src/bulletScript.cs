@@ -28,7 +28,7 @@ public class bulletScript : MonoBehaviour {
 		originalCamPOS=mCam.transform.localPosition;
 		// The camera starts at the bullet's origin and is pulled back to its scene offset each
 		// frame until the hit.
-		mCam.transform.localPosition=new Vector3(0,0,0);
+		mCam.transform.localPosition=Vector3.zero;
 	}
 	
 	// Update is called once per frame
